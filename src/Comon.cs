@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Thin forwarders to UnityEngine.Debug.
+/// </summary>
+public static class Comon
+{
+    public static void Log(object log)
+    {
+        Debug.Log(log);
+    }
+    public static void LogWarning(object log)
+    {
+        Debug.LogWarning(log);
+    }
+    public static void LogError(object log)
+    {
+        Debug.LogError(log);
+    }
+}
