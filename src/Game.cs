@@ -1,4 +1,5 @@
 using System;
+using BraveLin;
 using UnityEngine;
 
 public class Game : Singleton<Game> {

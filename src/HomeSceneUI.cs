@@ -20,6 +20,7 @@ public class HomeSceneUI : MonoBehaviour {
         rateButton.onClick.AddListener(OnRateButtonClicked);
         exitButton.onClick.AddListener(OnExitButtonClicked);
         bloodButton.onClick.AddListener(OnBloodButtonClicked);
+        soundButton.onClick.AddListener(OnSoundButtonClicked);
         // Hides the best label until a non-zero high score exists.
         bestText.text = Game.HighScore != 0 ? "BEST: " + Game.HighScore : string.Empty;
         bloodButton.GetComponent<Image>().color = Game.BloodOn ? Game.bloodOnColor : Game.bloodOffColor;
@@ -51,6 +52,10 @@ public class HomeSceneUI : MonoBehaviour {
         Game.BloodOn = !Game.BloodOn;
         bloodButton.GetComponent<Image>().color = Game.BloodOn ? Game.bloodOnColor : Game.bloodOffColor;
         bloodButton.GetComponentInChildren<Text>().text = Game.BloodOn ? "OFF" : "ON";
+    }
+
+    private void OnSoundButtonClicked() {
+        Game.SoundOn = !Game.SoundOn;
     }
 
     IEnumerator Start() {

@@ -54,7 +54,6 @@ public class Shopcontroler : Singleton1<Shopcontroler>
 		// "GOLD_MINE" holds the coin balance.
 		getCoin = PlayerPrefs.GetInt("GOLD_MINE");
 		txtCoin.text = string.Empty + PlayerPrefs.GetInt("GOLD_MINE");
-		SetInitMaxBloodMana();
 
 		// "saveplayer1" holds the last played character id. A value of 0 means nothing has been
 		// played yet, so character 1 is shown.
@@ -80,6 +79,7 @@ public class Shopcontroler : Singleton1<Shopcontroler>
 		{
 			PlayerPrefs.SetInt("saveBlood" + id, 500);
 		}
+		SetInitMaxBloodMana();
 		InitPlayer();
 		PriceCar();
 		CheckShowHideBuyandPlayButton();

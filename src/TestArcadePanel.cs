@@ -1,3 +1,4 @@
+using BraveLin;
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
