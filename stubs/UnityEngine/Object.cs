@@ -267,11 +267,11 @@ namespace UnityEngine {
             frame++;
             Time.deltaTime = deltaTime;
             Time.time += deltaTime;
-            var live = GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<Behaviour>().ToList();
+            var live = GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
             foreach (var b in live.Where(b => !b.started && b.running)) {
                 b.started = true;
                 if (b.Call("Start") is IEnumerator e) {
-                    Run((MonoBehaviour)b, e);
+                    Run(b, e);
                 }
             }
             foreach (var b in live.Where(b => b.started && b.running)) {
