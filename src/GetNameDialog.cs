@@ -22,6 +22,7 @@ public class GetNameDialog : MonoBehaviour {
     /// </summary>
     public void Show() {
         this.gameObject.SetActive(true);
+        isOkClicked = false;
         content.localScale = Vector3.zero;
         content.DOScale(1, 0.2f).SetEase(Ease.InOutBounce).Play();
     }

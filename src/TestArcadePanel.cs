@@ -31,8 +31,8 @@ public class TestArcadePanel : MonoBehaviour {
     }
 
     private void OnValueChanged(int arg0) {
-        // Dropdown indices start at 0, while levels start at 1.
-        level = arg0 + 1;
+        // Dropdown indices start at 0, while levels start at 1 after the inspector's options.
+        level = arg0 + 1 - (datas.Count - LevelNumber);
         Debug.Log("Level : " + level);
     }
 

@@ -78,4 +78,19 @@ public class BraveLinTests : SceneTest {
         Assert.Equal("Bullet(Clone)", grown.name);
         Assert.True(grown.activeSelf);
     }
+
+    [Fact]
+    public void APersistingPoolKeepsItsObjectsAcrossALoad() {
+        var pooling = Inactive<DevPooling>();
+        Fill(pooling, "DestroyOnLoad", false);
+        var setup = new PoolSetup { prefab = new GameObject("Bullet"), InitAwake = true, InitNumber = 1 };
+        var uninitialised = new PoolSetup { prefab = setup.prefab };
+        pooling.pools.Add(setup);
+        pooling.pools.Add(uninitialised);
+        pooling.gameObject.SetActive(true);
+        Assert.True(uninitialised.GetObject() != null);
+        setup.GetObject().DePooling();
+        SceneManager.LoadScene(VScenesManager.Home);
+        Assert.True(setup.GetObject() != null);
+    }
 }

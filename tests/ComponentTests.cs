@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using BraveLin;
 using BriviLia;
 using UnityEngine;
@@ -49,7 +50,7 @@ public class ComponentTests : SceneTest {
     }
 
     [Fact]
-    public void NameDialogWarnsOnATwoLetterNameSavesALongerOneAndHides() {
+    public void NameDialogWarnsOnATwoLetterNameSavesALongerOneAndHidesEachTimeItIsShown() {
         var dialog = Inactive<GetNameDialog>();
         GameObject Child(string name) {
             var g = new GameObject(name);
@@ -76,6 +77,12 @@ public class ComponentTests : SceneTest {
         Frames(45);
         Assert.True(dialog.gameObject.activeSelf);
         Frames(15);
+        Assert.False(dialog.gameObject.activeSelf);
+        dialog.Show();
+        input.text = "Bob";
+        ok.onClick.Invoke();
+        Assert.Equal("Bob", Game.PlayerName);
+        Frames(60);
         Assert.False(dialog.gameObject.activeSelf);
     }
 
@@ -164,10 +171,11 @@ public class ComponentTests : SceneTest {
         var test = panel.gameObject.AddComponent<Button>();
         Fill(panel, "dropDown", dropdown);
         Fill(panel, "testButton", test);
+        Fill(panel, "datas", new List<Dropdown.OptionData> { new Dropdown.OptionData("Boss") });
         panel.gameObject.SetActive(true);
-        Assert.Equal(25, dropdown.options.Count);
-        Assert.Equal("5", dropdown.options[4].text);
-        dropdown.value = 4;
+        Assert.Equal(26, dropdown.options.Count);
+        Assert.Equal("5", dropdown.options[5].text);
+        dropdown.value = 5;
         test.onClick.Invoke();
         Assert.Equal("MapSelect", SceneManager.GetActiveScene().name);
         Assert.Equal(5, Singleton<MapGame>.Instance.CurentLevel.Value);

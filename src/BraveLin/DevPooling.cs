@@ -98,8 +98,8 @@ namespace BraveLin
                 pools.Add(process);
             }
             process.SetActive(true);
-            // Detaches the pool's parent object from its own parent.
-            process.transform.parent.SetParent(null);
+            // Keeps the object under the pool's parent, so it lasts as long as the pool does.
+            process.transform.SetParent(parent);
             return process;
         }
     }
