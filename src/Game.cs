@@ -8,7 +8,7 @@ public class Game : Singleton<Game> {
     /// </summary>
     public static bool BloodOn {
         get {
-            return PlayerPrefs.GetInt("BloodOn", 1) == 1 ? true : false;
+            return PlayerPrefs.GetInt("BloodOn", 1) == 1;
         }
         set {
             PlayerPrefs.SetInt("BloodOn", value ? 1 : 0);
@@ -30,7 +30,7 @@ public class Game : Singleton<Game> {
     }
     public static bool IsADSRemoved {
         get {
-            return PlayerPrefs.GetInt("REMOVE_ADS", 0) == 1 ? true : false;
+            return PlayerPrefs.GetInt("REMOVE_ADS", 0) == 1;
         }
         set {
             PlayerPrefs.SetInt("REMOVE_ADS", value ? 1 : 0);
@@ -60,16 +60,10 @@ public class Game : Singleton<Game> {
     /// </summary>
     public static bool SoundOn {
         get {
-            return PlayerPrefs.GetInt("SOUND_MINE", 1) == 1 ? true : false;
+            return PlayerPrefs.GetInt("SOUND_MINE", 1) == 1;
         }
         set {
-            int val = 0;
-            if (value == true) {
-                val = 1;
-            } else {
-                val = 0;
-            }
-            PlayerPrefs.SetInt("SOUND_MINE", val);
+            PlayerPrefs.SetInt("SOUND_MINE", value ? 1 : 0);
             OnSoundChanged(value);
         }
     }
