@@ -28,7 +28,6 @@ public class HealthBar : MonoBehaviour {
 
     private void DisplayHealth(int health, int healthMax) {
         // Float division, so 30 of 120 gives 0.25; healthMax of 0 gives infinity or NaN.
-        float value = (float)health / healthMax;
-        fillImage.fillAmount = value;
+        fillImage.fillAmount = (float)health / healthMax;
     }
 }

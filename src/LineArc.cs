@@ -36,15 +36,13 @@ public class LineArc : MonoBehaviour {
         float startMapRange = endTarget.position.x - startTarget.position.x;
         // Splits the horizontal span into Segments steps; with a span of 10 and 20 segments, each
         // step is 0.5.
-        float gap = (startMapRange) / Segments; ;
+        float gap = startMapRange / Segments;
         float testRadAngle = testAngle * Mathf.Deg2Rad;
         for (int i = 0; i < Segments + 1; i++) {
-            var tmpX = 0.0f;
-            var tmpY = 0.0f;
-            tmpX = i * gap;
+            var tmpX = i * gap;
             // Height of a projectile path at horizontal offset x: y = tan(A)x - g x^2 / (2 v^2
             // cos^2 A).
-            tmpY = (-0.5f * gravity / (velocity * velocity * Mathf.Cos(testRadAngle) * Mathf.Cos(testRadAngle)) * tmpX * tmpX + Mathf.Tan(testRadAngle) * tmpX);
+            var tmpY = -0.5f * gravity / (velocity * velocity * Mathf.Cos(testRadAngle) * Mathf.Cos(testRadAngle)) * tmpX * tmpX + Mathf.Tan(testRadAngle) * tmpX;
             positions[i] = new Vector3(tmpX, tmpY, 0) + startTarget.position;
         }
         lineRender.SetPositions(positions);
